@@ -41,8 +41,7 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		public Vector3 origin;
 	}
 
 	public enum KeyCode { Escape = 27 }
@@ -54,10 +53,9 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 	}
 
-	public class YieldInstruction { }
-	public sealed class Coroutine : YieldInstruction { }
+	public sealed class Coroutine { }
 
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -292,7 +290,7 @@ namespace UnityEngine
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
-		public Ray ScreenPointToRay(Vector3 pos) { return new Ray(pos, new Vector3(0f, 0f, 1f)); }
+		public Ray ScreenPointToRay(Vector3 pos) { return new Ray { origin = pos }; }
 	}
 
 	public static class PlayerPrefs

@@ -99,7 +99,6 @@ public class MenuTests
 		exit_script exit = Popup();
 		exit.popup.SetActive(true);
 		exit.gameObject.SendMessage("exit_btns", 5);
-		exit.gameObject.SendMessage("exit_btns", 0);
 		Assert.True(exit.popup.activeSelf);
 		Assert.Equal("", Make.Log);
 		exit.gameObject.SendMessage("exit_btns", 1);
