@@ -11,7 +11,7 @@ public static class Program
 	/// Gives the owner its two children: a backdrop, then the loading overlay, inactive, holding
 	/// "bar" with its Image and the loading script.
 	/// </summary>
-	public static GameObject Overlay(GameObject owner)
+	public static void Overlay(GameObject owner)
 	{
 		new GameObject("backdrop").transform.parent = owner.transform;
 		GameObject overlay = new GameObject("loading_overlay");
@@ -20,7 +20,6 @@ public static class Program
 		GameObject bar = new GameObject("bar", typeof(Image), typeof(loading));
 		bar.transform.parent = overlay.transform;
 		bar.GetComponent<Image>().fillAmount = 0f;
-		return overlay;
 	}
 
 	/// <summary>The splash scene: an object carrying splashscript over its loading overlay.</summary>
