@@ -30,7 +30,7 @@ public class Drag : MonoBehaviour
             GameObject.Find("click").GetComponent<AudioSource>().Play();
            GameObject.Find("line").GetComponent<SpriteRenderer>().enabled = true;
         }
-        // The click sound runs while a bottle is held and is stopped in OnMouseUp.
+        // The click sound runs while a bottle is held and is stopped in OnMouseUp or drop().
         if (gameObject.transform.tag == "botl_tag")
         {
             GameObject.Find("click").GetComponent<AudioSource>().Play();
@@ -87,10 +87,10 @@ public class Drag : MonoBehaviour
                         {
                             GameObject.Find("hand").transform.position = new Vector2(-8f, -0.23f);
                             gameObject.transform.position = new Vector2(1.19f, -0.64f);
-                            // Destroying this component ends the drag here. OnMouseUp is then not
-                            // called for the item, so it keeps the snapped position instead of
-                            // returning to is_old_position, and it cannot be picked up again.
-                            Destroy(gameObject.GetComponent<Drag>());
+                            // drop() destroys this component, which ends the drag here. OnMouseUp is
+                            // then not called for the item, so it keeps the snapped position instead
+                            // of returning to is_old_position, and it cannot be picked up again.
+                            drop();
                             GameObject.Find("scene2_obj").GetComponent<scene2>().jug_call_fun();
                         }
                     }
@@ -110,7 +110,7 @@ public class Drag : MonoBehaviour
                         {
                             GameObject.Find("hand1").transform.position = new Vector2(8f, -0.36f);
                             gameObject.transform.position = new Vector2(1.77f, -0.95f);
-                            Destroy(gameObject.GetComponent<Drag>());
+                            drop();
                             iTween.ScaleTo(GameObject.Find("front"), iTween.Hash("scale", new Vector3(0.9f, 1, 1) , "easetype" , iTween.EaseType.linear , "time" , 2f));
                             GameObject.Find("of").GetComponent<tk2dButton>().enabled = true;
                             iTween.ScaleTo(GameObject.Find("of"), iTween.Hash("scale", new Vector3(1.1f, 1.1f, 1), "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
@@ -131,7 +131,7 @@ public class Drag : MonoBehaviour
                         {
                             GameObject.Find("hand1").transform.position = new Vector2(-8f, -0.01f);
                             gameObject.transform.position = new Vector2(-2.95f, -1.41f);
-                            Destroy(gameObject.GetComponent<Drag>());
+                            drop();
                             iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x" , 3.47f , "y" , -2.01f , "easetype" , iTween.EaseType.linear , "time" , 1.5f , "delay" , 1f));
 
 
@@ -154,7 +154,7 @@ public class Drag : MonoBehaviour
 
                             GameObject.Find("hand").transform.position = new Vector2(8f, -0.01f);
                             gameObject.transform.position = new Vector2(0.52f, 1.63f);
-                            Destroy(gameObject.GetComponent<Drag>());
+                            drop();
                             // The tween starts after a 1 s delay and moves in local space, so its
                             // target 0.25, 0.58 is taken relative to bg, which becomes the parent
                             // on the next line.
@@ -191,7 +191,7 @@ public class Drag : MonoBehaviour
 
                             GameObject.Find("hand").transform.position = new Vector2(8f, -0.54f);
                             gameObject.transform.position = new Vector2(2.04f, 1.62f);
-                            Destroy(gameObject.GetComponent<Drag>());
+                            drop();
                             GameObject.Find("main_obj").GetComponent<scene5>().snow_work_call();
                         }
                     }
@@ -214,7 +214,7 @@ public class Drag : MonoBehaviour
 
                             GameObject.Find("hand").transform.position = new Vector2(8f, -0.54f);
                             gameObject.transform.position = new Vector2(-0.04f, -0.74f);
-                            Destroy(gameObject.GetComponent<Drag>());
+                            drop();
                             GameObject.Find("main_obj").GetComponent<scene5>().cone_call_work();
                             GameManager.Instance.sp_bol2 = false;
                         }
@@ -238,7 +238,7 @@ public class Drag : MonoBehaviour
                         {
 
                             gameObject.transform.position = new Vector2(1.11f, -0.62f);
-                            Destroy(gameObject.GetComponent<Drag>());
+                            drop();
                             GameObject.Find("object").GetComponent<scene8>().botle_call();
                         }
                     }
@@ -260,7 +260,7 @@ public class Drag : MonoBehaviour
                         {
 
                             gameObject.transform.position = new Vector2(-0.04f, -0.74f);
-                            Destroy(gameObject.GetComponent<Drag>());
+                            drop();
                             GameObject.Find("main_obj").GetComponent<scene5>().snow_spoon_Call();
                         }
                     }
@@ -280,7 +280,7 @@ public class Drag : MonoBehaviour
                         {
 
                             gameObject.transform.position = new Vector2(-0.04f, -0.74f);
-                            Destroy(gameObject.GetComponent<Drag>());
+                            drop();
                             GameObject.Find("main_obj").GetComponent<scene5>().spoon_call();
                         }
                     }
@@ -327,5 +327,22 @@ public class Drag : MonoBehaviour
         {
             GameObject.Find("hand").transform.position = new Vector2(4.22f, -0.54f);
         }
+    }
+    /// <summary>
+    /// Ends the drag on a drop: the release that OnMouseUp would give, without sending the item
+    /// back, then destroys this component.
+    /// </summary>
+    void drop()
+    {
+        Cursor.visible = true;
+        if (ActionUpEvent != null)
+        {
+            ActionUpEvent();
+        }
+        if (gameObject.transform.tag == "botl_tag")
+        {
+            GameObject.Find("click").GetComponent<AudioSource>().Stop();
+        }
+        Destroy(this);
     }
 }

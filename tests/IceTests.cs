@@ -50,8 +50,11 @@ public class IceTests
 		Engine.Run(2.6f);
 		Assert.True(Make.On("w_jug"));
 		Make.At("w_jug", 3f, -1.41f);
+		bool up = false;
+		Make.Find("w_jug").GetComponent<Drag>().ActionUpEvent += () => up = true;
 		Engine.Drag(Make.Find("w_jug"), new Vector3(1f, 0f));
 		Make.At("w_jug", 1.19f, -0.64f);
+		Assert.True(up && Cursor.visible);
 		Engine.Run(31f);
 		for (int i = 1; i <= 5; i++) Assert.Equal(1f, Make.Find("w_s" + i).transform.localScale.y, 3);
 		Make.At("next", 3.67f, -1.58f);
