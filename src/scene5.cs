@@ -201,12 +201,12 @@ public class scene5 : MonoBehaviour {
 		GameObject.Find ("p_sugar").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds (0.2f);
 		iTween.ScaleTo (GameObject.Find ("cone_lyr"), iTween.Hash ("scale",new Vector3(0.9f,0.6f,1f), "easetype", iTween.EaseType.linear, "time", 2f));
-		yield return new WaitForSeconds (0.2f);
+		yield return new WaitForSeconds (2.2f);
 		GameObject.Find ("p_sugar").GetComponent<AudioSource>().Stop();
 		GameObject.Find ("p_3").GetComponent<ParticleSystem> ().Stop ();
 		GameObject.Find ("Gud").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("cmp").GetComponent<AudioSource>().Play();
-		yield return new WaitForSeconds (2.2f);
+		yield return new WaitForSeconds (0.2f);
 		// x = 6 moves the spoon off to the right.
 		iTween.MoveTo (GameObject.Find ("spoon3"), iTween.Hash ("x", 6f, "y", 0.86f, "easetype", iTween.EaseType.linear, "time", 0.8f));
 		yield return new WaitForSeconds (0.5f);
