@@ -88,13 +88,13 @@ public class scene8 : MonoBehaviour
 							// the area places another; choosing a new topping only changes fr.
 							if(GameManager.Instance.frt_bol == true)
 							{
-								GameObject k;
-								k = Instantiate(frts[fr], pos, Quaternion.Euler(0,0,Random.Range(0.0f, 360.0f))) as GameObject;
+								GameObject frt;
+								frt = Instantiate(frts[fr], pos, Quaternion.Euler(0,0,Random.Range(0.0f, 360.0f))) as GameObject;
 								GameObject.Find("frt_p").GetComponent<ParticleSystem>().Play();
 								
 								GameObject.Find("cmp").GetComponent<AudioSource>().Play();
 								// Parented to the cup so placed toppings move with it.
-								k.transform.parent = GameObject.Find("cup").transform;
+								frt.transform.parent = GameObject.Find("cup").transform;
 								// Only placing topping index 4 brings in the next button.
 								if(fr == 4)
 								{
