@@ -23,7 +23,7 @@ public class Drag : MonoBehaviour
         }
         // One shared slot for the start position, so only one item can be dragged at a time.
         // OnMouseUp restores the item from here.
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.old_position = gameObject.transform.position;
         // The line sprite shows only while the knife is held; OnMouseUp hides it again.
         if (gameObject.transform.name == "knife")
         {
@@ -89,7 +89,7 @@ public class Drag : MonoBehaviour
                             gameObject.transform.position = new Vector2(1.19f, -0.64f);
                             // drop() destroys this component, which ends the drag here. OnMouseUp is
                             // then not called for the item, so it keeps the snapped position instead
-                            // of returning to is_old_position, and it cannot be picked up again.
+                            // of returning to old_position, and it cannot be picked up again.
                             drop();
                             GameObject.Find("scene2_obj").GetComponent<scene2>().jug_call_fun();
                         }
@@ -298,7 +298,7 @@ public class Drag : MonoBehaviour
         }
         // This only runs when no zone was reached, because a successful drop destroys the
         // component first. The item then goes back to where it was picked up.
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.old_position;
         if (gameObject.transform.name == "knife")
         {
             GameObject.Find("line").GetComponent<SpriteRenderer>().enabled = false;

@@ -10,5 +10,5 @@ public class GameManager
 
 	public int slct_itm, slct_cone, cone_int, s_count, slct_btl;
 	public bool timer, sp_bol1, sp_bol2, frt_bol, btl_bol;
-	public Vector3 is_old_position;
+	public Vector3 old_position;
 }
